@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 public class DaldaLorInApps : MonoBehaviour
 {
 	public string[] allSkus;
@@ -36,7 +34,7 @@ public class DaldaLorInApps : MonoBehaviour
 			PlayerPrefs.SetString (gameEnum.Truck3UnLocked, "true");
 			PlayerPrefs.SetString (gameEnum.Truck4UnLocked, "true");
 			PlayerPrefs.SetString (gameEnum.Truck5UnLocked, "true");
-			PlayerPrefs.SetString (gameEnum.LevelsUnlocked, "10");
+			PlayerPrefs.SetInt (gameEnum.LevelsUnlocked, 10);
 
 		} else if (purchase.productId == allSkus [3] || purchase.productId == allSkus [4]) {
 				

@@ -55,7 +55,7 @@ public class Levelcomplete : MonoBehaviour
 	private Vector3 _1starpos=new Vector3 (0.31f, 0.33f, 1f);
 	private Vector3 _2starpos=new Vector3 (0.392f, 0.35f, 1f);
 	private Vector3 _3starpos=new Vector3 (0.47f, 0.33f, 1f);
-	private bool draw1Stars = true; 
+	private bool draw1Stars; 
 	GUIStyle textStyle = new GUIStyle();
 	private string targetTime = "40";
 
@@ -262,7 +262,7 @@ public class Levelcomplete : MonoBehaviour
 		print ("time"+_totalSecs);
 		// Bands: under 30 seconds is Gold (500 + 500), 30 to 120 is Silver (200 + 200), over 120
 		// is Bronze (100 + 100). Gold adds 1000 to the saved Score.
-		if(_totalSecs>30f && _totalSecs<120f)
+		if(_totalSecs>=30f && _totalSecs<=120f)
 		{
 			draw2Stars=true;
 			levelscore = 200;

@@ -55,7 +55,7 @@ public class newsmoothfollow : MonoBehaviour
 			guiControl.buttoncalculations(timepatch.gameObject.guiTexture.pixelInset.width,timepatch.gameObject.guiTexture.pixelInset.height,1280,800);
 			timepatch.pixelInset = new Rect(0,0,Screen .width /  guiControl.ydashval,Screen .width /  guiControl.zval);
              
-			initTime =MenuManager.maxTime;
+			initTime =selectlevel.kkmaxtime;
  
 			camviewvalue = 1;
 			JControlledCar.started = false;
@@ -65,7 +65,7 @@ public class newsmoothfollow : MonoBehaviour
 			drivertex.gameObject.SetActive(false);
 			playerpos = GameObject.Find ("Playerpos");
 			//Load your besy Truck from here using a Static string.
-			selectedtruck = MenuManager.selectedbike;
+			selectedtruck = selectedBikeData.selectedbike;
 			// No truck chosen in the menu, for example when this scene is started directly, falls
 			// back to the "truck1" resource.
 			if(selectedtruck == null){
@@ -189,14 +189,14 @@ public class newsmoothfollow : MonoBehaviour
 		driverot = JControlledCar.driverrotation;
  
 
-		// Each view sets angle, height and distance for Cam(). On crash or finish, views 2 and 3
-		// switch to an overview and hide the touch controls.
+		// Each view sets angle, height and distance for Cam(). On crash or finish, every view
+		// switches to an overview and hides the touch controls.
 		if(camviewvalue == 1){	
 			if(!JControlledCar.started){
 				height = 12.0f;
 				distance = 18.0f;
 				}
-			else if(JControlledCar.started)
+			else if(!JControlledCar.carhit && !JControlledCar.levelcompletes)
 			{
 				if (!JControlledCar.carhit && !JControlledCar.levelcompletes) {	
 					// angle 180 places the camera ahead of the truck looking back, since Cam()

@@ -114,6 +114,7 @@ public class selectlevel : MonoBehaviour {
 		goodscount = 4;
 		kklevelname = levelName;
 		kkmaxtime = kkmaxtimearr[Currentlevel-1];
+		JControlledCar.currentlevel = Currentlevel;
 		print(kkmaxtime + "::=maxtome");
 		Loading.levelName = "TruckSelection";
 		Application.LoadLevel("Loading");

@@ -168,11 +168,10 @@ public class worldselection : MonoBehaviour {
 		{		
 			Application.LoadLevel("world3");
 		}		
-		// mgamesclicked is never set in this class, so the link opens on every held frame over the
-		// button.
 		if(mgames.GetScreenRect().Contains(position)&& !mgamesclicked)
 		{						
 			Application.OpenURL("http://moregames.example/mg/indexunity.php");
+			mgamesclicked = true;
 		}		
 	}	
 	/// <summary>
