@@ -49,9 +49,11 @@ public class JobTests
 	{
 		Play.Reset();
 		JControlledCar.carhit = JControlledCar.levelfail = JControlledCar.levelcompletes = true;
-		Play.Go("level3 wait:0.5 tap:camsymbol tap:pausesymbol");
+		Play.Go("level3 wait:0.5 tap:camsymbol tap:camsymbol");
 		Assert.False(JControlledCar.carhit || JControlledCar.levelfail || JControlledCar.levelcompletes);
-		Assert.Equal(2, JControlledCar.camview);
+		Assert.Equal(3, JControlledCar.camview);
+		Play.Do("tap:camsymbol tap:pausesymbol");
+		Assert.Equal(1, JControlledCar.camview);
 		Assert.NotNull(Play.Find("Close"));
 		Assert.Null(Play.Find("controls"));
 		Assert.Equal(0, Time.timeScale);
