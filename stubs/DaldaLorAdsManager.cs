@@ -1,6 +1,6 @@
+// Stand-in for the ad service: it shows no ads and records only that they were removed.
 using UnityEngine;
 
-// Stand-in for the ad service: it shows no ads and records only that they were removed.
 public class DaldaLorAdsManager : MonoBehaviour
 {
 	public bool adsRemoved;

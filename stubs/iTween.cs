@@ -1,11 +1,11 @@
-using System;
-using System.Collections;
-using UnityEngine;
-
 // Stand-in for the iTween tween library. Each call adds a tween to its target that, after "delay"
 // seconds of game time, takes the position (only the axes given), the scale or the alpha to the
 // value over "time" seconds, linearly; the easetype is taken but not followed. When it ends,
 // "onComplete" is called on "onCompleteTarget", else on the target.
+using System;
+using System.Collections;
+using UnityEngine;
+
 public class iTween : MonoBehaviour
 {
 	public enum EaseType { easeOutQuint, easeOutElastic }

@@ -56,7 +56,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
-		public bool activeSelf { get { return active; } }
 
 		public bool activeInHierarchy
 		{
