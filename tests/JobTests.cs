@@ -29,11 +29,13 @@ public class JobTests
 	}
 
 	[Fact]
-	public void TruckChoice_UnlockedTruckIsKeptAndItsLevelLoads_LockedOneDoesNothing ()
+	public void TruckChoice_UnlockedTruckRacesInItsLevel_LockedOneDoesNothing ()
 	{
 		Play.Run("levelselectionpage LevelsUnlocked=4 wait:2 tap:level2 wait:0.1 tap:truck4 tap:truck3 wait:0.1");
 		Assert.Equal("truck3", selectedBikeData.selectedbike);
 		Assert.Equal("level2", Play.Scene);
+		Play.Do("wait:0.1");
+		Assert.NotNull(Play.Find("truck3(Clone)"));
 	}
 
 	[Fact]
