@@ -202,7 +202,7 @@ public class Levelcomplete : MonoBehaviour
 				iTween.FadeTo(star3.gameObject,iTween.Hash(new object[]{"alpha",1,"time",0.3,"delay",0,"easetype","easeincubic"}));
 				iTween.ScaleTo(star3.gameObject,iTween.Hash(new object[]{"x",0,"y",0,"time",0.5,"delay",0.6,"easetype","easeIn"}));
 				iTween.MoveTo(star3.gameObject,iTween.Hash(new object[]{"x",_3starpos.x,"y",_3starpos.y,"z",_3starpos.z,"time",1,"delay",0.5}));
-				PlayerPrefs.SetInt("TotalScore",PlayerPrefs.GetInt("TotalScore")+1000);
+				PlayerPrefs.SetInt("TotalScore",PlayerPrefs.GetInt("TotalScore")+3000);
 			}else if(draw2Stars){
 				
 				iTween.MoveTo(star1.gameObject,iTween.Hash(new object[]{"x",_1starpos.x,"y",_1starpos.y,"z",_1starpos.z,"time",0.5,"delay",0.5,"easetype","easeOutQuint"}));
@@ -211,7 +211,7 @@ public class Levelcomplete : MonoBehaviour
 			}else if(draw3Stars){
 				
 				iTween.MoveTo(star1.gameObject,iTween.Hash(new object[]{"x",_1starpos.x,"y",_1starpos.y,"z",_1starpos.z,"time",0.5,"delay",0.5,"easetype","easeOutQuint"}));
-				PlayerPrefs.SetInt("TotalScore",PlayerPrefs.GetInt("TotalScore")+3000);
+				PlayerPrefs.SetInt("TotalScore",PlayerPrefs.GetInt("TotalScore")+1000);
 			}
 
 		if(unlocklevel == 4)
@@ -242,9 +242,8 @@ public class Levelcomplete : MonoBehaviour
 		}
 
 
-		float m_second = 2;
 
-		m_second-= Time.time;
+		m_second-= Time.deltaTime;
 		
 		if(m_second <= 0)
 		{
@@ -314,6 +313,7 @@ public class Levelcomplete : MonoBehaviour
 	string totalsecstr="";
 	string remaingtim="";
 	bool scoreDelay=false;
+	float m_second = 2;
 	bool dispscore=false;
 	public Font scoreFont;
 	
@@ -363,8 +363,8 @@ public class Levelcomplete : MonoBehaviour
 			Loading.levelName="Level"+nextlevel;
 		
 			selectlevel.kklevelname=Loading.levelName;
-			// kkmaxtimearr is zero-based, so level 1 reads index 0.
-			selectlevel.kkmaxtime=selectlevel.kkmaxtimearr[JControlledCar.currentlevel-1];
+			// kkmaxtimearr is zero-based, so level 1 reads index 0; past level 10 the last limit stays.
+			selectlevel.kkmaxtime=selectlevel.kkmaxtimearr[System.Math.Min(nextlevel,selectlevel.kkmaxtimearr.Length)-1];
 
 			Application.LoadLevel("levelselectionpage");
 		}

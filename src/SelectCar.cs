@@ -120,7 +120,7 @@ public class SelectCar : MonoBehaviour {
 
                     if (hit.transform.name == "nxt")
                     {
-                        if (clickCount < 5)
+                        if (clickCount < (totalBikes-1))
                         {
                             clickCount++;
 							if(Bikes.transform.position.x==0) //if it's the last item
@@ -183,7 +183,7 @@ public class SelectCar : MonoBehaviour {
 				// The -= runs while the hash is built, so the tween targets the updated value, 60
 				// units further along x per tap.
 				iTween.MoveTo(basecircle.gameObject, iTween.Hash("x", increment -= 60, "time", 1));
-				if(increment >= 360)
+				if(increment <= -360)
 					increment = 0f;
 
                 clickCount++;
@@ -198,7 +198,7 @@ public class SelectCar : MonoBehaviour {
             if (GUI.Button(new Rect(Screen.width / 9.2f,Screen.height / 1.85f, (Screen.width / 15), (Screen.width / 15)),"\t", prev))
             {
 				iTween.MoveTo(basecircle.gameObject, iTween.Hash("x", increment += 60,"time", 1));
-				if(increment <= -360)
+				if(increment >= 360)
 					increment = 0f;
 
                 if (Bikes.transform.position.x != 0)

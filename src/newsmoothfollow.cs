@@ -131,7 +131,7 @@ public class newsmoothfollow : MonoBehaviour
 	IEnumerator showcrash(float sec)
 	{
 		yield return new WaitForSeconds(sec);
-		JControlledCar.LevelFail();  
+		if(!JControlledCar.levelfail) JControlledCar.LevelFail();  
 	}
 	IEnumerator changetimer(float sec)
 	{
@@ -366,14 +366,16 @@ public class newsmoothfollow : MonoBehaviour
 				
 				// Example: initTime 120 with 30.4 s elapsed gives round(89.6) = 90 s left.
 				totalTime = (int)Mathf.Round (initTime - (Time.time - startTime));
-				// The timer stops at zero and raises the timeout flag that crashpage turns into
-				// LevelFail after 2 s.
+				// The timer stops at zero and raises the timeout flag once, which crashpage turns
+				// into LevelFail after 2 s.
 				if(totalTime <= 0)
 				{
 					totalTime = 0;
 					Timeup.SetActive(true);
+					if(!timeupbool && !JControlledCar.levelfail){
 					timeupbool = true;
 					StartCoroutine(crashpage(2.0f));
+					}
 				}
 				restSeconds = countDownSeconds - (Time.time - startTime);
 				roundedRestSeconds = Mathf.CeilToInt (restSeconds);

@@ -37,6 +37,7 @@ int countDownSeconds;
 		camviewvalue = 1;
 		// Loose damping of 1.2 for the first 5 s, then 6.
 		StartCoroutine (wait (5));	 
+		countDownSeconds = selectlevel.kkmaxtime;
 		ResetTimer ();
 	}
 	
@@ -112,7 +113,7 @@ myStyle.font = myFont;
 		
 		float timeElapsed = (Time.time - startTime);
 		restSeconds = countDownSeconds - timeElapsed;
-		if(restSeconds == 60){
+		if(restSeconds <= 60 && roundedRestSeconds > 60){
 				print("One Minute Left");
 
 			}
@@ -123,7 +124,7 @@ myStyle.font = myFont;
 		displayMinutes = System.Math.Abs(roundedRestSeconds / 60);
 		
 		text = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
-		GUI.Label (new Rect (Screen.width/2-100, Screen.height/20, 100, 50), text );
+		GUI.Label (new Rect (Screen.width/2-100, Screen.height/20, 100, 50), text, myStyle );
  
 	}
 	

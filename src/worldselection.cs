@@ -136,11 +136,12 @@ public class worldselection : MonoBehaviour {
 	void Update ()
 	{
 		// Runs on every frame the button is held, not only on the first press, so a held finger on
-		// a button loads its scene.
+		// a button loads its scene; more games opens once a press.
 		if(Input.GetMouseButton(0))
 		{
 			MovementControl(Input.mousePosition);  
 		}	
+		else mgamesclicked = false;
 	}
 	
 	void OnGUI () {

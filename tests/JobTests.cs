@@ -86,6 +86,7 @@ public class JobTests
 		Play.Do("tap:nextlevel wait:0.1");
 		Assert.Equal("levelselectionpage", Play.Scene);
 		Assert.Equal("Level4", selectlevel.kklevelname);
+		Assert.Equal(60, selectlevel.kkmaxtime);
 	}
 
 	[Fact]
@@ -125,9 +126,11 @@ public class JobTests
 	public void FollowCamera_EasesTowardItsOffsetAndShowsTheClock ()
 	{
 		Vector3 offset = new Vector3(5, 16, 45);
-		Play.Run("smooth wait:2.5");
+		Play.Reset();
+		selectlevel.kkmaxtime = 45;
+		Play.Go("smooth wait:2.5");
 		Assert.True(Vector3.Distance(Play.Find("Main Camera").transform.position, offset) < Vector3.Distance(new Vector3(0, 5, -10), offset));
-		Assert.True(Play.Drew("00:02"));
+		Assert.True(Play.Drew("00:43"));
 	}
 
 	[Fact]

@@ -5,10 +5,10 @@ using Xunit;
 public class RuleTests
 {
 	[Theory]
-	[InlineData(29.9f, "Gold", 1000, 1000)]
+	[InlineData(29.9f, "Gold", 1000, 3000)]
 	[InlineData(30f, "Silver", 400, 2000)]
 	[InlineData(120f, "Silver", 400, 2000)]
-	[InlineData(120.5f, "Bronze", 200, 3000)]
+	[InlineData(120.5f, "Bronze", 200, 1000)]
 	public void Medal_FollowsTheRaceTimeBands (float seconds, string medal, int score, int totalScore)
 	{
 		Play.Reset();
@@ -90,8 +90,9 @@ public class RuleTests
 		Host.Press(Play.Find("mgames").guiTexture.GetScreenRect().center);
 		Play.Do("wait:0.5");
 		Host.Release();
-		Play.Do("wait:0.1 tap:home wait:0.1");
 		Assert.Single(Host.openedUrls);
+		Play.Do("wait:0.1 tap:mgames tap:home wait:0.1");
+		Assert.Equal(2, Host.openedUrls.Count);
 		Assert.Equal("controlspage", Play.Scene);
 	}
 
@@ -131,6 +132,9 @@ public class RuleTests
 		Play.Do("wait:2");
 		Assert.True(JControlledCar.levelfail);
 		Assert.NotNull(Play.Find("Retry1"));
+		// It fails once: closed, the menu stays closed.
+		Play.Do("tap:Close wait:3");
+		Assert.Null(Play.Find("Close"));
 	}
 
 	[Fact]
