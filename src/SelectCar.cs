@@ -94,7 +94,7 @@ public class SelectCar : MonoBehaviour {
 		//MGames Button
 		mGames = GameObject.Find ("mgames").guiTexture;
 		// Square, one ninth of the screen width on each side.
-		mGames.pixelInset = new Rect (0, 0,(float)(Screen.width/9), (float)(Screen.width/9) );
+		mGames.pixelInset = new Rect (0, 0, Screen.width/9, Screen.width/9);
 		//Title UI.........................................................................................
 		title = GameObject.Find ("title").guiTexture;
 		title = GameObject.Find ("title").guiTexture;

@@ -63,7 +63,7 @@ public class pausescreen : MonoBehaviour {
 	void Update () {
 		// Mouse button 0 also reports the first touch on mobile, so one check serves both.
 		if (Input.GetMouseButtonDown (0)) {
-			MovementControl ((Vector2)Input.mousePosition);
+			MovementControl (Input.mousePosition);
 		}
 		
 	}

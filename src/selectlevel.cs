@@ -80,19 +80,19 @@ public class selectlevel : MonoBehaviour {
 	{
 	
 		 home = GameObject.Find("home").guiTexture;						
-		 ((Component)home).transform.position = _inithomepos;
-		 buttoncalculations(((Component)home).gameObject.guiTexture.pixelInset.width,((Component)home).gameObject.guiTexture.pixelInset.height,1280,480);					
+		 home.transform.position = _inithomepos;
+		 buttoncalculations(home.gameObject.guiTexture.pixelInset.width,home.gameObject.guiTexture.pixelInset.height,1280,480);					
 		 // Width becomes Screen.width/ydashval and height Screen.width/zval, so both scale with
 		 // screen width and keep the designed aspect ratio.
 		 home.pixelInset = new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
-		iTween.MoveTo( ((Component)home).gameObject, iTween.Hash("z", _homepos.z, "x", _homepos.x, "y", _homepos.y, "time", 0.5, "delay", 1, "easetype", iTween.EaseType.easeOutQuint) );	
+		iTween.MoveTo( home.gameObject, iTween.Hash("z", _homepos.z, "x", _homepos.x, "y", _homepos.y, "time", 0.5, "delay", 1, "easetype", iTween.EaseType.easeOutQuint) );	
 		
 		
 		title = GameObject.Find("title").guiTexture;						
-		 ((Component)title).transform.position = _inittitlepos;
-		 buttoncalculations(((Component)title).gameObject.guiTexture.pixelInset.width,((Component)title).gameObject.guiTexture.pixelInset.height,1280,480);					
+		 title.transform.position = _inittitlepos;
+		 buttoncalculations(title.gameObject.guiTexture.pixelInset.width,title.gameObject.guiTexture.pixelInset.height,1280,480);					
 		 title.pixelInset = new Rect(0,0,Screen.width/ydashval,Screen.width/zval);
-		iTween.MoveTo( ((Component)title).gameObject, iTween.Hash("z", _titlepos.z, "x", _titlepos.x, "y", _titlepos.y, "time", 0.5, "delay", 1, "easetype", iTween.EaseType.easeOutQuint) );	
+		iTween.MoveTo( title.gameObject, iTween.Hash("z", _titlepos.z, "x", _titlepos.x, "y", _titlepos.y, "time", 0.5, "delay", 1, "easetype", iTween.EaseType.easeOutQuint) );	
 		
 	checklocks();
      }
