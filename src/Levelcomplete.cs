@@ -176,41 +176,41 @@ public class Levelcomplete : MonoBehaviour
 	
 //-----tweening called here-- its also can be done in Update function--
 			
-			iTween.MoveTo(home.gameObject,iTween.Hash(new object[]{"z",_homepos.z,"x",_homepos.x,"y",_homepos.y,"time",0.5,"delay",1,"easetype","easeOutQuint"}));
-			iTween.MoveTo(retry.gameObject,iTween.Hash(new object[]{"z",_retrypos.z,"x",_retrypos.x,"y",_retrypos.y,"time",0.75,"delay",1,"easetype","easeOutQuint"}));
-			iTween.MoveTo(mgames.gameObject,iTween.Hash(new object[]{"z",_mgamespos.z,"x",_mgamespos.x,"y",_mgamespos.y,"time",1,"delay",1,"easetype","easeOutQuint"}));
-		iTween.MoveTo(next.gameObject,iTween.Hash(new object[]{"z",_nextpos.z,"x",_nextpos.x,"y",_nextpos.y,"time",1,"delay",1,"easetype","easeOutQuint"}));
-			iTween.MoveTo(fb.gameObject,iTween.Hash(new object[]{"x",_fbpos.x,"y",_fbpos.y,"time",0.5,"delay",1,"easetype","easeOutQuint"}));
-			iTween.MoveTo(lvltext.gameObject,iTween.Hash(new object[]{"x",_lvltxtpos.x,"y",_lvltxtpos.y,"z",_lvltxtpos.z,"time",0.5,"delay",1,"easetype","easeOutQuint"}));
+			iTween.MoveTo(home.gameObject,iTween.Hash("z",_homepos.z,"x",_homepos.x,"y",_homepos.y,"time",0.5,"delay",1,"easetype","easeOutQuint"));
+			iTween.MoveTo(retry.gameObject,iTween.Hash("z",_retrypos.z,"x",_retrypos.x,"y",_retrypos.y,"time",0.75,"delay",1,"easetype","easeOutQuint"));
+			iTween.MoveTo(mgames.gameObject,iTween.Hash("z",_mgamespos.z,"x",_mgamespos.x,"y",_mgamespos.y,"time",1,"delay",1,"easetype","easeOutQuint"));
+		iTween.MoveTo(next.gameObject,iTween.Hash("z",_nextpos.z,"x",_nextpos.x,"y",_nextpos.y,"time",1,"delay",1,"easetype","easeOutQuint"));
+			iTween.MoveTo(fb.gameObject,iTween.Hash("x",_fbpos.x,"y",_fbpos.y,"time",0.5,"delay",1,"easetype","easeOutQuint"));
+			iTween.MoveTo(lvltext.gameObject,iTween.Hash("x",_lvltxtpos.x,"y",_lvltxtpos.y,"z",_lvltxtpos.z,"time",0.5,"delay",1,"easetype","easeOutQuint"));
 
-			iTween.MoveTo(lboard.gameObject,iTween.Hash(new object[]{"z",_lboardpos.z,"x",_lboardpos.x,"y",_lboardpos.y,"time",0.5,"delay",2,"easetype","easeOutQuint"}));
+			iTween.MoveTo(lboard.gameObject,iTween.Hash("z",_lboardpos.z,"x",_lboardpos.x,"y",_lboardpos.y,"time",0.5,"delay",2,"easetype","easeOutQuint"));
 			// This is the last tween to start (delay 2.2), and loadadd is called on this object
 			// when it ends.
-			iTween.MoveTo(achiev.gameObject,iTween.Hash(new object[]{"z",_achpos.z,"x",_achpos.x,"y",_achpos.y,"time",0.5,"delay",2.2,"easetype","easeOutQuint","onComplete","loadadd","onCompleteTarget",gameObject}));
+			iTween.MoveTo(achiev.gameObject,iTween.Hash("z",_achpos.z,"x",_achpos.x,"y",_achpos.y,"time",0.5,"delay",2.2,"easetype","easeOutQuint","onComplete","loadadd","onCompleteTarget",gameObject));
 
 			if(draw1Stars)
 			{
-				iTween.FadeTo(star1.gameObject,iTween.Hash(new object[]{"alpha",1,"time",0.3,"delay",0,"easetype","easeincubic"}));
-				iTween.ScaleTo(star1.gameObject,iTween.Hash(new object[]{"x",0,"y",0,"time",0.5,"delay",0,"easetype","easeIn"}));
-				iTween.MoveTo(star1.gameObject,iTween.Hash(new object[]{"x",_1starpos.x,"y",_1starpos.y,"z",_1starpos.z,"time",1,"delay",0}));
+				iTween.FadeTo(star1.gameObject,iTween.Hash("alpha",1,"time",0.3,"delay",0,"easetype","easeincubic"));
+				iTween.ScaleTo(star1.gameObject,iTween.Hash("x",0,"y",0,"time",0.5,"delay",0,"easetype","easeIn"));
+				iTween.MoveTo(star1.gameObject,iTween.Hash("x",_1starpos.x,"y",_1starpos.y,"z",_1starpos.z,"time",1,"delay",0));
 
-				iTween.FadeTo(star2.gameObject,iTween.Hash(new object[]{"alpha",1,"time",0.3,"delay",0,"easetype","easeincubic"}));
+				iTween.FadeTo(star2.gameObject,iTween.Hash("alpha",1,"time",0.3,"delay",0,"easetype","easeincubic"));
 				// The three stars are staggered by 0.3 seconds so they pop in one after another.
-				iTween.ScaleTo(star2.gameObject,iTween.Hash(new object[]{"x",0,"y",0,"time",0.5,"delay",0.3,"easetype","easeIn"}));
-				iTween.MoveTo(star2.gameObject,iTween.Hash(new object[]{"x",_2starpos.x,"y",_2starpos.y,"z",_2starpos.z,"time",1,"delay",0.3}));
+				iTween.ScaleTo(star2.gameObject,iTween.Hash("x",0,"y",0,"time",0.5,"delay",0.3,"easetype","easeIn"));
+				iTween.MoveTo(star2.gameObject,iTween.Hash("x",_2starpos.x,"y",_2starpos.y,"z",_2starpos.z,"time",1,"delay",0.3));
 				
-				iTween.FadeTo(star3.gameObject,iTween.Hash(new object[]{"alpha",1,"time",0.3,"delay",0,"easetype","easeincubic"}));
-				iTween.ScaleTo(star3.gameObject,iTween.Hash(new object[]{"x",0,"y",0,"time",0.5,"delay",0.6,"easetype","easeIn"}));
-				iTween.MoveTo(star3.gameObject,iTween.Hash(new object[]{"x",_3starpos.x,"y",_3starpos.y,"z",_3starpos.z,"time",1,"delay",0.5}));
+				iTween.FadeTo(star3.gameObject,iTween.Hash("alpha",1,"time",0.3,"delay",0,"easetype","easeincubic"));
+				iTween.ScaleTo(star3.gameObject,iTween.Hash("x",0,"y",0,"time",0.5,"delay",0.6,"easetype","easeIn"));
+				iTween.MoveTo(star3.gameObject,iTween.Hash("x",_3starpos.x,"y",_3starpos.y,"z",_3starpos.z,"time",1,"delay",0.5));
 				PlayerPrefs.SetInt("TotalScore",PlayerPrefs.GetInt("TotalScore")+3000);
 			}else if(draw2Stars){
 				
-				iTween.MoveTo(star1.gameObject,iTween.Hash(new object[]{"x",_1starpos.x,"y",_1starpos.y,"z",_1starpos.z,"time",0.5,"delay",0.5,"easetype","easeOutQuint"}));
-				iTween.MoveTo(star2.gameObject,iTween.Hash(new object[]{"x",_2starpos.x,"y",_2starpos.y,"z",_2starpos.z,"time",0.5,"delay",0.7,"easetype","easeOutQuint"}));
+				iTween.MoveTo(star1.gameObject,iTween.Hash("x",_1starpos.x,"y",_1starpos.y,"z",_1starpos.z,"time",0.5,"delay",0.5,"easetype","easeOutQuint"));
+				iTween.MoveTo(star2.gameObject,iTween.Hash("x",_2starpos.x,"y",_2starpos.y,"z",_2starpos.z,"time",0.5,"delay",0.7,"easetype","easeOutQuint"));
 				PlayerPrefs.SetInt("TotalScore",PlayerPrefs.GetInt("TotalScore")+2000);
 			}else if(draw3Stars){
 				
-				iTween.MoveTo(star1.gameObject,iTween.Hash(new object[]{"x",_1starpos.x,"y",_1starpos.y,"z",_1starpos.z,"time",0.5,"delay",0.5,"easetype","easeOutQuint"}));
+				iTween.MoveTo(star1.gameObject,iTween.Hash("x",_1starpos.x,"y",_1starpos.y,"z",_1starpos.z,"time",0.5,"delay",0.5,"easetype","easeOutQuint"));
 				PlayerPrefs.SetInt("TotalScore",PlayerPrefs.GetInt("TotalScore")+1000);
 			}
 
@@ -327,8 +327,8 @@ public class Levelcomplete : MonoBehaviour
 		
 		// The labels stay hidden until delayforscoredisplay has waited 2 seconds.
 		if(dispscore){
-		GUI.Label(new Rect(Screen.width/2f,Screen.height/2.35f,200,100),string.Empty+totalsecstr,textStyle);
-		GUI.Label(new Rect(Screen.width/2f,Screen.height/2.85f,200,100),string.Empty+remaingtim,textStyle);
+		GUI.Label(new Rect(Screen.width/2f,Screen.height/2.35f,200,100),totalsecstr,textStyle);
+		GUI.Label(new Rect(Screen.width/2f,Screen.height/2.85f,200,100),remaingtim,textStyle);
 		}
 	}
 			
